@@ -93,10 +93,10 @@ public class Fishing : MonoBehaviour
 	}
 	void OnGUI()
 	{
-		GUI.skin.label.fontSize = (int)((Screen.height) * 0.1f * 2f / 3f);
+		GUI.skin.label.fontSize = (int)(Screen.height * 0.1f * 2f / 3f);
 		GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 		// Rounds the remaining time to whole seconds, so 19.6 shows as 20.
-		GUI.Label(new Rect(Screen.width / 2 - 50, 10, 100, Screen.height * 0.1f * 2 / 3), string.Empty + clockTime.ToString("0"));
+		GUI.Label(new Rect(Screen.width / 2 - 50, 10, 100, Screen.height * 0.1f * 2 / 3), clockTime.ToString("0"));
 		if (CDImg5)
 		{
 			GUI.DrawTexture(new Rect(Screen.width / 2 - Screen.width * 0.25f, Screen.height / 2 - (Screen.width * 0.25f), Screen.width * 0.5f, Screen.width * 0.5f), ImgFive);
@@ -167,7 +167,7 @@ public class Fishing : MonoBehaviour
 		{
 			// Counts down real frame time once CountDown is set, which only happens after the go
 			// image has finished.
-			clockTime = clockTime - Time.deltaTime * 1;
+			clockTime -= Time.deltaTime;
 			// Clamps to zero so the label never shows a negative value and the timer stops.
 			if (clockTime < 0)
 			{
