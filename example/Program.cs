@@ -7,10 +7,10 @@ using UnityEngine;
 
 public static class Program
 {
-	public static void Main(string[] a)
+	public static void Main(string[] args)
 	{
-		bool sized = a.Length > 1;
-		var f = Build(sized ? int.Parse(a[0]) : 800, sized ? int.Parse(a[1]) : 600, a.Length > 2 ? float.Parse(a[2]) : null);
+		bool sized = args.Length > 1;
+		var f = Build(sized ? int.Parse(args[0]) : 800, sized ? int.Parse(args[1]) : 600, args.Length > 2 ? float.Parse(args[2]) : null);
 		string last = null;
 		foreach (var (t, shown) in Run(f))
 			if (last != (last = string.Join("; ", shown)))
